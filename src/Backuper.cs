@@ -51,7 +51,7 @@ namespace EasySaver {
 				else {
 					// there are some files - copy them
 					foreach (string file in folder.Subpaths) {
-						FileInfo f = new FileInfo(file);
+						FileInfo f = new FileInfo(Path.Combine(source.FullName, file));
 						if (f.Exists)
 							f.CopyTo(Path.Combine(target.FullName, f.Name), true);
 					}
