@@ -38,7 +38,7 @@ namespace LogSystem
         {
             lock (_listeners)
                 foreach (GUILogger listener in _listeners)
-                    listener.Write(DateTime.Now, message, color);
+                    listener.Write(message, color);
         }
     }
 
@@ -58,11 +58,12 @@ namespace LogSystem
             _context = new WindowsFormsSynchronizationContext();
         }
 
-        public void Write(DateTime time, string message, Color color)
+        public void Write(string message, Color color)
         {
+            string time = DateTime.Now.ToLongTimeString();
             _context.Post(delegate
             {
-                ListViewItem item = _view.Items.Add(time.ToLongTimeString());
+                ListViewItem item = _view.Items.Add(time);
                 item.SubItems.Add(message);
                 item.ForeColor = color;
             }, null);
