@@ -13,7 +13,6 @@ namespace EasySaver.Tests
     /// </summary>
     public class BackuperTests : ProgramFolders
     {
-        private const string TestKey = @"HKEY_CURRENT_USER\Software\EasySaverTests";
         private readonly string _saved;
 
         public BackuperTests()
@@ -21,12 +20,6 @@ namespace EasySaver.Tests
             File.WriteAllText(Path.Combine(AppDir, "settings.ini"), "font=Courier");
             File.WriteAllText(Path.Combine(Folder("App", "sub"), "deep.txt"), "deep");
             _saved = Path.Combine(BackupDir, "Программа");
-        }
-
-        public override void Dispose()
-        {
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\EasySaverTests", false);
-            base.Dispose();
         }
 
         private Backuper Program(string backup)

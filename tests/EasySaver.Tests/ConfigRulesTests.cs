@@ -10,17 +10,10 @@ namespace EasySaver.Tests
     /// </summary>
     public class ConfigRulesTests : ProgramFolders
     {
-        private const string TestKey = @"HKEY_CURRENT_USER\Software\EasySaverTests";
 
         private Backuper Parse(string software, string backup = "")
         {
             return new Backuper(Config("Группа", "Программа", software, backup));
-        }
-
-        public override void Dispose()
-        {
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\EasySaverTests", false);
-            base.Dispose();
         }
 
         [Theory]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Microsoft.Win32;
 using Xunit;
 
 // программа хранит настройки в одном экземпляре - тесты идут по очереди
@@ -13,6 +14,7 @@ namespace EasySaver.Tests
     /// </summary>
     public class ProgramFolders : IDisposable
     {
+        protected const string TestKey = @"HKEY_CURRENT_USER\Software\EasySaverTests";
         protected readonly string Root, CfgDir, BackupDir, AppDir;
 
         static ProgramFolders()
@@ -58,6 +60,7 @@ namespace EasySaver.Tests
 
         public virtual void Dispose()
         {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\EasySaverTests", false);
             Directory.Delete(Root, true);
         }
     }
