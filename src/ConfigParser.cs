@@ -217,6 +217,8 @@ namespace EasySaver {
 		// properly read the value for metadata
 		private string ReadElementValue(XmlReader element) {
 			string retVal = string.Empty;
+			if (element.IsEmptyElement)
+				return retVal;
 			if (element.Read() && element.NodeType == XmlNodeType.Text)
 				retVal = element.Value;
 			element.Skip();

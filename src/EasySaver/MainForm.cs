@@ -94,7 +94,7 @@ namespace EasySaver
     {
       linklabel.Text = ParseLink(website);
       linklabel.Links.Clear();
-      LinkLabel.Link link = new LinkLabel.Link();
+      LinkLabel.Link link = new LinkLabel.Link(0, linklabel.Text.Length);
       link.Name = website;
       linklabel.Links.Add(link);
     }

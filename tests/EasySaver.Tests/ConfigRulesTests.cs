@@ -28,6 +28,18 @@ namespace EasySaver.Tests
         }
 
         [Fact]
+        public void EmptyHeaderElement_DoesNotHideTheOnesAfterIt()
+        {
+            string file = Config("Группа", "Программа", Unique(AppDir, "app.exe"));
+            File.WriteAllText(file, File.ReadAllText(file).Replace("</title>", "</title><description/>" +
+                "<link>http://example.org</link><author><name/><email>ivan@example.org</email></author>"));
+            Backuper b = new Backuper(file);
+
+            Assert.Equal(new[] { "Программа", "", "http://example.org", "", "ivan@example.org" },
+                         new[] { b.Program, b.Description, b.Site, b.Author, b.Email });
+        }
+
+        [Fact]
         public void Lists_ShowListedFilesAndTreatStarAsWholeFolderOrKey()
         {
             Backuper b = Parse(Unique(AppDir, "app.exe"),

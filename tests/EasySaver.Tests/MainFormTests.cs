@@ -237,6 +237,8 @@ namespace EasySaver.Tests
             Node("Блокнот").ContextMenuStrip.Items["editConfigToolStripMenuItem"].PerformClick();
             Assert.Equal("http://example.org/notepad", Get<LinkLabel>("linkLabelWebsite").Links[0].Name);
             Assert.Equal("mailto:ivan@example.org", Get<LinkLabel>("linkLabelEmail").Links[0].Name);
+            foreach (LinkLabel label in new[] { Get<LinkLabel>("linkLabelWebsite"), Get<LinkLabel>("linkLabelEmail") })
+                Assert.Equal(new[] { 0, label.Text.Length }, new[] { label.Links[0].Start, label.Links[0].Length });
         }
 
         [Fact]
