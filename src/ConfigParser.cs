@@ -221,7 +221,8 @@ namespace EasySaver {
 				return retVal;
 			if (element.Read() && element.NodeType == XmlNodeType.Text)
 				retVal = element.Value;
-			element.Skip();
+			if (element.NodeType != XmlNodeType.EndElement)
+				element.Skip();
 			return retVal;
 		}
 

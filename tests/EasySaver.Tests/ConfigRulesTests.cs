@@ -32,7 +32,7 @@ namespace EasySaver.Tests
         {
             string file = Config("Группа", "Программа", Unique(AppDir, "app.exe"));
             File.WriteAllText(file, File.ReadAllText(file).Replace("</title>", "</title><description/>" +
-                "<link>http://example.org</link><author><name/><email>ivan@example.org</email></author>"));
+                "<link>http://example.org</link><author><name></name><email>ivan@example.org</email></author>"));
             Backuper b = new Backuper(file);
 
             Assert.Equal(new[] { "Программа", "", "http://example.org", "", "ivan@example.org" },
