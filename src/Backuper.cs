@@ -93,7 +93,8 @@ namespace EasySaver {
 			#region file restore
 			string folder_filesBkpPath = Path.Combine(backupDestinationDir, FilesBackupFolder);
 			DirectoryInfo backedFolders = new DirectoryInfo(folder_filesBkpPath);
-			foreach (DirectoryInfo backedFolder in backedFolders.GetDirectories()) {
+			// no files folder if none of the source folders existed at backup
+			foreach (DirectoryInfo backedFolder in backedFolders.Exists ? backedFolders.GetDirectories() : new DirectoryInfo[0]) {
 				string backedFolderDest = Path.Combine(backedFolder.Parent.FullName, DestinationPrefix + backedFolder.Name);
 				if (!File.Exists(backedFolderDest))
 					continue;
@@ -201,27 +202,29 @@ namespace EasySaver {
 
 		// writes .reg output in formatted way
 		private static void WriteFormattedValue(StreamWriter regfile, string param_name, object param_value, RegistryValueKind registryValueKind) {
+			// the default value is written as @, other names in quotes
+			string quoted_name = param_name == RegKey_Default ? param_name : "\"" + param_name + "\"";
 			switch (registryValueKind) {
 				case RegistryValueKind.String:
 				if (param_name == RegKey_Default)
-					regfile.WriteLine(String.Format("{0}=\"{1}\"", param_name, ((string)param_value).Replace(@"\", @"\\")));
+					regfile.WriteLine(String.Format("{0}=\"{1}\"", param_name, ((string)param_value).Replace(@"\", @"\\").Replace("\"", "\\\"")));
 				else
-					regfile.WriteLine(String.Format("\"{0}\"=\"{1}\"", param_name, ((string)param_value).Replace(@"\", @"\\")));
+					regfile.WriteLine(String.Format("\"{0}\"=\"{1}\"", param_name, ((string)param_value).Replace(@"\", @"\\").Replace("\"", "\\\"")));
 
 				break;
 				case RegistryValueKind.DWord:
-				regfile.WriteLine(String.Format("\"{0}\"=dword:{1}", param_name, ((Int32)param_value).ToString("x8")));
+				regfile.WriteLine(String.Format("{0}=dword:{1}", quoted_name, ((Int32)param_value).ToString("x8")));
 
 				break;
 				case RegistryValueKind.Binary:
 				byte[] bytes_binary = (byte[])param_value;
-				string output_binary = String.Format(@"""{0}""=hex:", param_name);
+				string output_binary = String.Format("{0}=hex:", quoted_name);
 				output_binary = FormattedBinaryOutput(bytes_binary, output_binary);
 				regfile.WriteLine(output_binary);
 
 				break;
 				case RegistryValueKind.MultiString:
-				string output_multistring = String.Format(@"""{0}""=hex(7):", param_name);
+				string output_multistring = String.Format("{0}=hex(7):", quoted_name);
 				int length = 0;                                           // for intermediate zeroes
 				string[] strings_in_value = (string[])param_value;
 				foreach (string str in strings_in_value)
@@ -241,7 +244,7 @@ namespace EasySaver {
 
 				break;
 				case RegistryValueKind.ExpandString:
-				string output_expandstring = String.Format(@"""{0}""=hex(2):", param_name);
+				string output_expandstring = String.Format("{0}=hex(2):", quoted_name);
 				string exp_string = (string)param_value;
 
 				byte[] bytes_expandstring = new byte[exp_string.Length * 2 + 2 /* for trailing zero */ ];
@@ -437,7 +440,7 @@ namespace EasySaver {
 			string version = (max) ? VersionMax : VersionMin;
 			
 			if (version == AnyVersion) return true;
-			string[] version_parts = version.Split(new char[] { '.' }, 2, StringSplitOptions.RemoveEmptyEntries);
+			string[] version_parts = version.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
 			int verMajor = version_parts.Length < 1 || version_parts[0] == null ? 0 : int.Parse(version_parts[0]);
 			int verMinor = version_parts.Length < 2 || version_parts[1] == null ? 0 : int.Parse(version_parts[1]);
 			if (max) return (verMajor > major) ? true : ((verMajor == major) && (verMinor >= minor));

@@ -106,6 +106,9 @@ namespace EasySaver {
 				if (!reader.ReadToFollowing(XmlTag_Config))
 					return;
 				DoConfig(reader);
+				// the title also names the backup folder of the program
+				if (_title == string.Empty)
+					throw new XmlException(string.Format("Coudn't read \"<{0}>\" content", XmlTag_Title));
 			}
 		}
 
@@ -125,8 +128,9 @@ namespace EasySaver {
 					break;
 				case XmlTag_Backup:
 					DoTag(config.ReadSubtree(), new TagDelegate(BackupTagHandler));
-					// skip internals
-					config.Skip();
+					// skip internals, if the handlers left any unread
+					if (config.NodeType == XmlNodeType.Element && !config.IsEmptyElement)
+						config.Skip();
 					break;
 				}
 			}

@@ -46,12 +46,12 @@ namespace EasySaver.Tests
         {
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\EasySaverTests"))
             {
-                key.SetValue("", @"C:\dir");
+                key.SetValue("", @"""C:\dir"" %1");
                 key.SetValue("Count", 0x1234abcd, RegistryValueKind.DWord);
                 key.SetValue("Blob", Enumerable.Range(0, 30).Select(i => (byte)i).ToArray(), RegistryValueKind.Binary);
                 key.SetValue("List", new[] { "a", "b" }, RegistryValueKind.MultiString);
                 key.SetValue("Path", "%A%", RegistryValueKind.ExpandString);
-                key.CreateSubKey("Sub").SetValue("Inner", "v");
+                key.CreateSubKey("Sub").SetValue("", "%B%", RegistryValueKind.ExpandString);
             }
 
             Assert.True(Program("<filesystem><folder path=\"%Application%\" recursive=\"yes\" /></filesystem>" +
@@ -64,14 +64,14 @@ namespace EasySaver.Tests
             Assert.Empty(Lower(new[]
             {
                 "[" + TestKey + "]",
-                @"@=""C:\\dir""",
+                @"@=""\""C:\\dir\"" %1""",
                 "\"Count\"=dword:1234abcd",
                 "\"Blob\"=hex:00,01,02,03,04,05,06,07,08,09,0a,0b,0c,0d,0e,0f,10,11,12,13,14,15,\\",
                 "  16,17,18,19,1a,1b,1c,1d",
                 "\"List\"=hex(7):61,00,00,00,62,00,00,00,00,00",
                 "\"Path\"=hex(2):25,00,41,00,25,00,00,00",
                 "[" + TestKey + "\\Sub]",
-                "\"Inner\"=\"v\"",
+                "@=hex(2):25,00,42,00,25,00,00,00",
             }).Except(Lower(lines)));
         }
 
@@ -91,7 +91,7 @@ namespace EasySaver.Tests
         [Fact]
         public void Backup_SkipsKeysWithUnknownRootNoPathOrNoKeyAndSavesListedValues()
         {
-            Registry.SetValue(TestKey, "Name", "text");
+            Registry.SetValue(TestKey, "Name", "say \"hi\"");
             Registry.SetValue(TestKey, "Other", "skip");
             Registry.SetValue(TestKey, "", "default");
 
@@ -101,7 +101,7 @@ namespace EasySaver.Tests
                     "</registry>").Backup();
 
             Assert.Equal(new[] { "0.reg" }, Directory.GetFiles(Path.Combine(_saved, "Regs")).Select(Path.GetFileName));
-            Assert.Equal(Lower(new[] { "Windows Registry Editor Version 5.00", "", "[" + TestKey + "]", "\"Name\"=\"text\"", "@=\"default\"" }),
+            Assert.Equal(Lower(new[] { "Windows Registry Editor Version 5.00", "", "[" + TestKey + "]", "\"Name\"=\"say \\\"hi\\\"\"", "@=\"default\"" }),
                          Lower(RegFile("0.reg")));
         }
 
@@ -125,6 +125,11 @@ namespace EasySaver.Tests
             Assert.Equal("deep", File.ReadAllText(Path.Combine(AppDir, "sub", "deep.txt")));
             Assert.Equal("font=Courier", File.ReadAllText(Path.Combine(AppDir, "settings.ini")));
             Assert.Equal("saved", File.ReadAllText(Path.Combine(other, "other.cfg")));
+
+            // ни одной папки не было при сохранении - восстановление всё равно идёт дальше, к реестру
+            program = Program("<filesystem><folder path=\"" + Path.Combine(Root, "none") + "\" /></filesystem>");
+            program.Backup();
+            Assert.True(program.Restore());
         }
     }
 }

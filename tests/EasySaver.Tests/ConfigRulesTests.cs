@@ -40,6 +40,27 @@ namespace EasySaver.Tests
         }
 
         [Fact]
+        public void ConfigWithoutTitle_IsRefused()
+        {
+            // иначе сохранение такой программы стёрло бы всю папку сохранений
+            Assert.Throws<XmlException>(() => new Backuper(Config("Группа", "", Unique(AppDir, "app.exe"))));
+        }
+
+        [Theory]
+        [InlineData("<backup><filesystem><folder path=\"C:\\Data\" /></filesystem></backup>")]
+        [InlineData("<backup />")]
+        public void BackupSectionFirst_DoesNotHideTheSectionsAfterIt(string backup)
+        {
+            string file = Path.Combine(CfgDir, "Программа.xml");
+            File.WriteAllText(file, "<config>" + backup + "<header><title>Программа</title></header><software>" +
+                Unique(AppDir, "app.exe") + "</software></config>");
+            Backuper b = new Backuper(file);
+
+            Assert.Equal("Программа", b.Program);
+            Assert.True(b.CanBackup());
+        }
+
+        [Fact]
         public void Lists_ShowListedFilesAndTreatStarAsWholeFolderOrKey()
         {
             Backuper b = Parse(Unique(AppDir, "app.exe"),
@@ -71,6 +92,7 @@ namespace EasySaver.Tests
         [InlineData("2.6", "*", false)]
         [InlineData("*", "2.4", false)]
         [InlineData("3", "*", false)]
+        [InlineData("2.4.1", "2.5.9", true)]
         public void ProgramWithVersion_IsInstalledOnlyInsideTheRange(string min, string max, bool installed)
         {
             string assembly = typeof(ConfigRulesTests).Assembly.Location;
