@@ -206,10 +206,7 @@ namespace EasySaver {
 			string quoted_name = param_name == RegKey_Default ? param_name : "\"" + param_name + "\"";
 			switch (registryValueKind) {
 				case RegistryValueKind.String:
-				if (param_name == RegKey_Default)
-					regfile.WriteLine(String.Format("{0}=\"{1}\"", param_name, ((string)param_value).Replace(@"\", @"\\").Replace("\"", "\\\"")));
-				else
-					regfile.WriteLine(String.Format("\"{0}\"=\"{1}\"", param_name, ((string)param_value).Replace(@"\", @"\\").Replace("\"", "\\\"")));
+				regfile.WriteLine(String.Format("{0}=\"{1}\"", quoted_name, ((string)param_value).Replace(@"\", @"\\").Replace("\"", "\\\"")));
 
 				break;
 				case RegistryValueKind.DWord:
