@@ -66,10 +66,10 @@ namespace EasySaver {
 			Directory.CreateDirectory(path_registry);
 			foreach (BackupedData key in _registryData) {
 				RegistryKey root;
-				string hive;
-				if (!SplitRegData(key.Path, out root, out hive))
+				string keyPath;
+				if (!SplitRegData(key.Path, out root, out keyPath))
 					continue;
-				using (RegistryKey app = root.OpenSubKey(hive)) {
+				using (RegistryKey app = root.OpenSubKey(keyPath)) {
 					if (app == null)
 						continue;
 					string filename = n_param + ".reg";
@@ -91,8 +91,8 @@ namespace EasySaver {
 			string backupDestinationDir = Path.Combine(SettingsKeeper.Instance().BackupDir, Program);
 
 			#region file restore
-			string folder_filesBkpPath = Path.Combine(backupDestinationDir, FilesBackupFolder);
-			DirectoryInfo backedFolders = new DirectoryInfo(folder_filesBkpPath);
+			string filesBackupPath = Path.Combine(backupDestinationDir, FilesBackupFolder);
+			DirectoryInfo backedFolders = new DirectoryInfo(filesBackupPath);
 			// no files folder if none of the source folders existed at backup
 			foreach (DirectoryInfo backedFolder in backedFolders.Exists ? backedFolders.GetDirectories() : new DirectoryInfo[0]) {
 				string backedFolderDest = Path.Combine(backedFolder.Parent.FullName, DestinationPrefix + backedFolder.Name);
@@ -107,19 +107,19 @@ namespace EasySaver {
 			#endregion file restore
 
 			#region registry restore
-			string reg_regeditBkpPath = Path.Combine(backupDestinationDir, RegsBackupFolder);
-			DirectoryInfo backedRegedits = new DirectoryInfo(reg_regeditBkpPath);
+			string regsBackupPath = Path.Combine(backupDestinationDir, RegsBackupFolder);
+			DirectoryInfo backedRegedits = new DirectoryInfo(regsBackupPath);
 			FileInfo[] regeditFiles = backedRegedits.GetFiles("*.reg", SearchOption.TopDirectoryOnly);
-			foreach (FileInfo backedRegingo in regeditFiles) {
-				if (Path.GetExtension(backedRegingo.FullName).Equals(".reg", 
+			foreach (FileInfo backedRegFile in regeditFiles) {
+				if (Path.GetExtension(backedRegFile.FullName).Equals(".reg", 
 					StringComparison.InvariantCultureIgnoreCase)) {
 					try{
 						Process.Start("regedit.exe",
 									  String.Format("/S \"{0}\"",
-									  backedRegingo.FullName));
+									  backedRegFile.FullName));
 					} catch (Exception) {
 						LogSystem.Log.error(String.Format("Couldn't import '{0}' to registry (regedit.exe start fails)",
-										  backedRegingo.FullName));
+										  backedRegFile.FullName));
 					}
 				}
 			}
@@ -127,12 +127,12 @@ namespace EasySaver {
 
 			return true;
 		}
-		#endregion backup/restore methos
+		#endregion backup/restore methods
 
 		#region common methods
 
 		// creates .reg file with required initial string
-		private static StreamWriter CreatRegFileWithHeader(string filename) {
+		private static StreamWriter CreateRegFileWithHeader(string filename) {
 			StreamWriter sw = new StreamWriter(filename, false, Encoding.Unicode);
 			sw.WriteLine("Windows Registry Editor Version 5.00");
 			sw.WriteLine();
@@ -141,10 +141,10 @@ namespace EasySaver {
 
 
 		// writes to .reg file selected fields in registry
-		private static void ExportSelected(RegistryKey key, List<string> param_value_pair, string filename) {
-			using (StreamWriter regfile = CreatRegFileWithHeader(filename)) {
+		private static void ExportSelected(RegistryKey key, List<string> valueNames, string filename) {
+			using (StreamWriter regfile = CreateRegFileWithHeader(filename)) {
 				regfile.WriteLine("[" + key.Name + "]");
-				foreach (string value in param_value_pair) {
+				foreach (string value in valueNames) {
 					try {
 						string paramName = value == RegKey_Default ? string.Empty : value;
 						RegistryValueKind regValueKind = key.GetValueKind(paramName);
@@ -163,7 +163,7 @@ namespace EasySaver {
 
 		// writes to .reg file all contents of the registry branch specified
 		private static void ExportAll(RegistryKey key, string filename, bool recursive) {
-			using (StreamWriter regfile = CreatRegFileWithHeader(filename)) {
+			using (StreamWriter regfile = CreateRegFileWithHeader(filename)) {
 				WriteValues(key, regfile, recursive);
 				regfile.Close();
 			}
@@ -308,8 +308,8 @@ namespace EasySaver {
 
 		// split string in form of HKEY_LOCAL_MACHINE\System\CurrentControlSet\Control\Session Manager\Environment
 		// to corresponding root and the rest of string
-		private static bool SplitRegData(string key, out RegistryKey root, out string hive) {
-			hive = null;
+		private static bool SplitRegData(string key, out RegistryKey root, out string keyPath) {
+			keyPath = null;
 			string[] split = key.Split(new char[] { '\\' }, 2);
 
 			switch (split[0]) {
@@ -340,8 +340,8 @@ namespace EasySaver {
 			}
 			if (split.GetLength(0) != 2)
 				return false;
-			hive = split[1];
-			return root != null && hive!=null;
+			keyPath = split[1];
+			return root != null && keyPath!=null;
 		}
 
 		// creates a dummy file with desctination path information
@@ -452,17 +452,17 @@ namespace EasySaver {
 		// get file contents
 		public string[] GetFileList() {
 			
-			// calculate needed contiguous bytes
-			int cotiguousBytes = 0;
+			// count the items of the list
+			int itemsCount = 0;
 			foreach (BackupedData folder in _filesData) {
 				if (folder.Subpaths != null) {
-					cotiguousBytes += folder.Subpaths.Count;
+					itemsCount += folder.Subpaths.Count;
 				} else {
-					++cotiguousBytes;
+					++itemsCount;
 				}
 			}
 
-			string [] retVal=new string[cotiguousBytes];
+			string [] retVal=new string[itemsCount];
 			int lastIndex = 0;
 
 			foreach (BackupedData folder in _filesData) {
@@ -481,17 +481,17 @@ namespace EasySaver {
 		}
 
 		public string[] GetRegistryList() {
-			// calculate needed contiguous bytes
-			int cotiguousBytes = 0;
+			// count the items of the list
+			int itemsCount = 0;
 			foreach (BackupedData key in _registryData) {
 				if (key.Subpaths != null) {
-					cotiguousBytes += key.Subpaths.Count;
+					itemsCount += key.Subpaths.Count;
 				} else {
-					++cotiguousBytes;
+					++itemsCount;
 				}
 			}
 
-			string[] retVal = new string[cotiguousBytes];
+			string[] retVal = new string[itemsCount];
 			int lastIndex = 0;
 
 			foreach (BackupedData key in _registryData) {

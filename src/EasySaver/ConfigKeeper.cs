@@ -95,7 +95,7 @@ namespace EasySaver
     /// </summary>
     class ConfigKeeper
     {
-        private List<ConfigFolder> _workers;
+        private List<ConfigFolder> _groups;
 
         /// <summary>
         /// Конструктор
@@ -103,7 +103,7 @@ namespace EasySaver
         /// <param name="progress"></param>
         public ConfigKeeper(BackgroundWorker progress)
         {
-            _workers = new List<ConfigFolder>();
+            _groups = new List<ConfigFolder>();
             DirectoryInfo dir = new DirectoryInfo(SettingsKeeper.Instance().CfgDir);
             if (dir.Exists)
             {
@@ -121,7 +121,7 @@ namespace EasySaver
                         pr = () => { progress.ReportProgress((++reviewed) * 100 / cfgCount); };
                     ConfigFolder folder = new ConfigFolder(dirName, pr);
                     if (folder.Count > 0)
-                        _workers.Add(folder);
+                        _groups.Add(folder);
                 }
             }
         }
@@ -129,7 +129,7 @@ namespace EasySaver
         /// <summary>
         /// Число групп
         /// </summary>
-        public int Count { get { return _workers.Count; } }
+        public int Count { get { return _groups.Count; } }
 
         /// <summary>
         /// Группа с индексом
@@ -138,7 +138,7 @@ namespace EasySaver
         /// <returns></returns>
         public ConfigFolder this[int i]
         {
-            get { return _workers[i]; }
+            get { return _groups[i]; }
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace EasySaver
         /// <returns></returns>
         public ConfigFolder[] GetConfigGroups()
         {
-            return _workers.ToArray();
+            return _groups.ToArray();
         }
     }
     //********************

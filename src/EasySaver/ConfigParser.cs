@@ -305,20 +305,20 @@ namespace EasySaver {
 		// backup <registry> tag handler
 		private void ReadBackupReg(XmlReader registry) {
 			while (registry.ReadToFollowing(XmlTag_Key)) {
-				string xmlAttr_Path = registry.GetAttribute(XmlAttr_Path);
-				if (xmlAttr_Path == null || xmlAttr_Path == string.Empty)
+				string keyPath = registry.GetAttribute(XmlAttr_Path);
+				if (keyPath == null || keyPath == string.Empty)
 					continue;
-				string xmlAttr_Recursive = registry.GetAttribute(XmlAttr_Recursive);
-				bool recursive = xmlAttr_Recursive != null &&
-								 xmlAttr_Recursive.Equals(XmlValue_Yes, StringComparison.OrdinalIgnoreCase);
-				_registryData.Add(new BackupedData(xmlAttr_Path, recursive));
+				string keyRecursive = registry.GetAttribute(XmlAttr_Recursive);
+				bool recursive = keyRecursive != null &&
+								 keyRecursive.Equals(XmlValue_Yes, StringComparison.OrdinalIgnoreCase);
+				_registryData.Add(new BackupedData(keyPath, recursive));
 				int last = _registryData.Count - 1;
 				if (registry.ReadToDescendant(XmlTag_SubKey)) {
 					do {
-						string strTmp = ReadElementValue(registry);
-						if (strTmp == null || strTmp == string.Empty)
+						string subkey = ReadElementValue(registry);
+						if (subkey == null || subkey == string.Empty)
 							continue;
-						_registryData[last].Subpaths.Add(strTmp);
+						_registryData[last].Subpaths.Add(subkey);
 					} while (registry.ReadToNextSibling(XmlTag_SubKey));
 				}
 				NullIfNeeded(ref _registryData[last].Subpaths);
@@ -350,15 +350,15 @@ namespace EasySaver {
 			}
 		}
 
-		private static void NullIfNeeded(ref List<string> arrayList) {
-			if (arrayList != null) {
-				foreach (string reg_key in arrayList) {
-					if (reg_key != AnyVersion) continue;
-					arrayList = null;
+		private static void NullIfNeeded(ref List<string> subpaths) {
+			if (subpaths != null) {
+				foreach (string subpath in subpaths) {
+					if (subpath != AnyVersion) continue;
+					subpaths = null;
 					break;
 				}
-				if (arrayList != null && arrayList.Count == 0)
-					arrayList = null;
+				if (subpaths != null && subpaths.Count == 0)
+					subpaths = null;
 			}
 		}
 		#endregion ConfigurationParsing

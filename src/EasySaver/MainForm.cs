@@ -12,7 +12,7 @@ namespace EasySaver
   {
     ConfigKeeper _allConfigs = null;
 
-    #region auxuliary constant and functions
+    #region auxiliary constant and functions
     void ExtraInitialization()
     {
       _allConfigs = null;
