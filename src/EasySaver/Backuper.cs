@@ -260,12 +260,9 @@ namespace EasySaver {
 
 		// convert string to UTF16 LE bytes
 		private static int StringToBytes(byte[] bytes, string str, int index) {
-			char[] str_as_bytes = str.ToCharArray();
-			ushort utf16Char;
-			foreach (char singleChar in str_as_bytes) {           // convert string to UTF-16 Little Endian
-				utf16Char = Convert.ToUInt16(singleChar);
-				bytes[index++] = (byte)(utf16Char & 0x00FF);
-				bytes[index++] = (byte)((utf16Char & 0xFF00) >> 8);
+			foreach (char singleChar in str) {           // convert string to UTF-16 Little Endian
+				bytes[index++] = (byte)(singleChar & 0x00FF);
+				bytes[index++] = (byte)((singleChar & 0xFF00) >> 8);
 			}
 			return index;
 		}
@@ -338,7 +335,7 @@ namespace EasySaver {
 				root=null;
 				break;
 			}
-			if (split.GetLength(0) != 2)
+			if (split.Length != 2)
 				return false;
 			keyPath = split[1];
 			return root != null && keyPath!=null;

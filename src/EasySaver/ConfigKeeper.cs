@@ -116,10 +116,9 @@ namespace EasySaver
                 int reviewed = 0;
                 foreach (DirectoryInfo di in folders)
                 {
-                    string dirName = di.FullName;
                     if (pr == null)
                         pr = () => { progress.ReportProgress((++reviewed) * 100 / cfgCount); };
-                    ConfigFolder folder = new ConfigFolder(dirName, pr);
+                    ConfigFolder folder = new ConfigFolder(di.FullName, pr);
                     if (folder.Count > 0)
                         _groups.Add(folder);
                 }

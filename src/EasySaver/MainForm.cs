@@ -249,10 +249,10 @@ namespace EasySaver
 
     private static void _rescan_configs_thread(object sender, DoWorkEventArgs e)
     {
-      Log.info(String.Format("Перезачитываю конфиги"));
+      Log.info("Перезачитываю конфиги");
       MainForm frm = (MainForm)e.Argument;
       frm._allConfigs = new ConfigKeeper((BackgroundWorker)sender);
-      Log.info(String.Format("Перезачитывание конфигов завершено"));
+      Log.info("Перезачитывание конфигов завершено");
     }
 
     void RescanConfigs()

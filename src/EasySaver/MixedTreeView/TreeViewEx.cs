@@ -45,24 +45,23 @@ namespace EasySaver.MixedTreeView
                 int itemHandle = tvDraw.nmcd.dwItemSpec;
                 if (0 == itemHandle)
                 {
-                    msg.Result = (IntPtr)0x00000000;
+                    msg.Result = IntPtr.Zero;
                     return;
                 }
                 TreeNode node = TreeNode.FromHandle(this, (IntPtr)itemHandle);
                 if (null == node)
                 {
-                    msg.Result = (IntPtr)0x00000000;
+                    msg.Result = IntPtr.Zero;
                     return;
                 }
-                TreeView treeView = node.TreeView;
-                if (null != treeView && 0 == node.Level)
+                if (null != node.TreeView && 0 == node.Level)
                 { //корневой
                     DrawWithoutCheckbox(node.Handle.ToInt32());
                 }
             }
             finally
             {
-                msg.Result = (IntPtr)0x00000000;
+                msg.Result = IntPtr.Zero;
             }
         }
 
@@ -79,7 +78,7 @@ namespace EasySaver.MixedTreeView
                 try
                 {
                     System.Runtime.InteropServices.Marshal.StructureToPtr(tvItem, pTvItem, false);
-                    Message msgTv = Message.Create(this.Handle, 0x110D, (IntPtr)0x00000000, pTvItem); // TVM_SETITEMA
+                    Message msgTv = Message.Create(this.Handle, 0x110D, IntPtr.Zero, pTvItem); // TVM_SETITEMA
                     this.DefWndProc(ref msgTv);
                 }
                 finally
