@@ -128,9 +128,6 @@ namespace EasySaver {
 					break;
 				case XmlTag_Backup:
 					DoTag(config.ReadSubtree(), new TagDelegate(BackupTagHandler));
-					// skip internals, if the handlers left any unread
-					if (config.NodeType == XmlNodeType.Element && !config.IsEmptyElement)
-						config.Skip();
 					break;
 				}
 			}
